@@ -10,7 +10,6 @@ using Common.SharedObject.Cinemas;
 using Common.SharedObject.PersonBases;
 using Common.SharedObject.Conversations;
 using Common.SharedObject;
-using Common.Updaters._Series;
 using Common.Updaters.Activities;
 using Common.Updaters.Movies;
 using Common.Updaters.Notes;

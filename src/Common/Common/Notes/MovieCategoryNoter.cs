@@ -17,7 +17,6 @@ using Common.Updaters.Notes;
 using Common.Updaters.Users;
 using System.Collections.Generic;
 using Common.Core.Users.Critics;
-using Common.Updaters._Series;
 using Unity;
 
 namespace Common.Notes

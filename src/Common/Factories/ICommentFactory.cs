@@ -1,0 +1,9 @@
+using Common.SharedObject.Conversations;
+
+namespace Common.Factories
+{
+    public interface ICommentFactory
+    {
+        LocalComment CreateComment(string commentator, string text);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Common.Mapper.ItemPageF
+{
+    public enum ItemLikedFinderType
+    {
+        UserMovieItem
+    }
+}

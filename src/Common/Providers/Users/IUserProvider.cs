@@ -1,0 +1,9 @@
+using Common.Core.Users;
+
+namespace Common.Providers.Users
+{
+    public interface IUserProvider
+    {
+        User GetUserByIdentifier(string identifier);
+    }
+}

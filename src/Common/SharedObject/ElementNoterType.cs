@@ -1,0 +1,8 @@
+namespace Common.SharedObject
+{
+    public enum ElementNoterType
+    {
+        Actor,
+        Category
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.SharedObject
+{
+    public enum EvaluateElementType
+    {
+        Scenario,
+        Music,
+        Image
+    }
+}

@@ -1,0 +1,8 @@
+namespace Common.SharedObject.PersonBases
+{
+    public class ActorBase
+    {
+        public string Id { get; set; }
+        public string Link { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Common.Updaters.Activities
+{
+    public interface INoteOnMovieRoleUpdater
+    {
+        void Add(string movieId, Guid noteId, string userId);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Common.Updaters.Movies
+{
+    public enum EntityUpdaterType
+    {
+        Normal
+    }
+}
