@@ -1,4 +1,12 @@
 using System;
+using Common.Factories;
+using Common.Notes;
+using Common.Providers.Movies;
+using Common.Providers.Users;
+using Common.Updaters.Activities;
+using Common.Updaters.Movies;
+using Common.Updaters.Notes;
+using Common.Updaters.Users;
 using Unity;
 
 namespace Common.Containers
@@ -15,6 +23,29 @@ namespace Common.Containers
         private static IUnityContainer Build()
         {
             var container = new UnityContainer();
+
+            var movieStore = new MovieStore();
+            container.RegisterInstance<IMoviesProvider>(movieStore);
+            container.RegisterInstance<IMovieUpdater>(EntityUpdaterType.Normal.ToString(), movieStore);
+            var userStore = new UserStore();
+            container.RegisterInstance<IUserProvider>(userStore);
+            container.RegisterInstance<IUserUpdater>(userStore);
+
+            container.RegisterType<IMovieActorNoter, MovieActorNoter>();
+            container.RegisterType<IMovieLikedAdderProvider, MovieLikedAdderProvider>();
+            container.RegisterType<IFilmRoleNoteAdderProvider, FilmRoleNoteAdderProvider>();
+            container.RegisterType<IRoleLikedItemAdder, RoleLikedItemAdder>();
+            container.RegisterType<IFilmActorEvaluatedItemAdder, FilmActorEvaluatedItemAdder>();
+            container.RegisterType<IEvaluatedItemFinder, EvaluatedItemFinder>();
+            container.RegisterType<IElementLikeBuilder, ElementLikeBuilder>();
+            container.RegisterType<IElementCommentBuilder, ElementCommentBuilder>();
+            container.RegisterType<ICommentFactory, CommentFactory>();
+            container.RegisterType<ICommentRecursiveFinder, CommentRecursiveFinder>();
+            container.RegisterType<ICommentAdderProvider, CommentAdderProvider>();
+            container.RegisterType<INoteOnMovieRoleUpdater, ActivityUpdater>();
+            container.RegisterType<ILikeOnMovieRoleNoteActivityUpdater, ActivityUpdater>();
+            container.RegisterType<ICommentOnMovieRoleNoteUpdater, ActivityUpdater>();
+
             return container;
         }
     }

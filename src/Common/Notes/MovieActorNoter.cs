@@ -196,7 +196,7 @@ namespace Common.Notes
             if (movieLiked != null)
             {
                 var response = Container.Resolve<IEvaluatedItemFinder>().GetResponse(movie.Actors, elementId);
-                var roleLiked = movieLiked.Roles?.FirstOrDefault(a => a.Actor?.Link == response.Person.Id);
+                var roleLiked = movieLiked.Roles?.FirstOrDefault(a => a.Actor?.Id == response.Person.Id);
                 if (roleLiked != null)
                 {
                     commentBulder.RemoveComment(roleLiked, comment.Id);

@@ -1,0 +1,19 @@
+using System;
+using Common.SharedObject;
+using Common.SharedObject.Conversations;
+
+namespace Common.Updaters.Notes
+{
+    public class ElementCommentBuilder : IElementCommentBuilder
+    {
+        public void AddComment(ElementBase element, LocalComment comment)
+        {
+            element.Comments.Add(comment);
+        }
+
+        public void RemoveComment(ElementBase element, Guid commentId)
+        {
+            element.Comments.RemoveAll(a => a.Id == commentId);
+        }
+    }
+}
