@@ -5,30 +5,31 @@ using Common.Core.Users;
 using Common.Core.Users.Critics;
 using Common.Exceptions;
 using Common.Notes;
+using Common.SharedObject;
 using Common.SharedObject.Cinemas;
 using Unity;
 using Xunit;
 
 namespace Common.Tests
 {
-    public class MovieActorNoterTests
+    public class MovieActorNoterTests : NoterJobTests
     {
         private readonly IMovieActorNoter noter = UnityContainerCommon.GetContainer().Resolve<IMovieActorNoter>();
-        private readonly Movie movie = Seed.Movie();
-        private readonly User author = Seed.User();
-        private readonly User visitor = Seed.User();
 
-        private Guid Noted()
+        protected override IMovieElementNoter Noter => noter;
+        protected override ElementNoterType NoterType => ElementNoterType.Actor;
+
+        protected override Guid Noted()
         {
             return noter.Note(author.Identifier, movie.Id, null, 8, "ripley").Id.Value;
         }
 
-        private EvaluatedItem MovieNote(Guid id)
+        protected override EvaluatedItem MovieNote(Guid id)
         {
             return movie.Actors[0].Notes.Single(a => a.Id == id);
         }
 
-        private static RoleLiked Role(User user, Guid id)
+        protected override ElementBaseLiked Copy(User user, Guid id)
         {
             return user.Movies.Elements.Single().Roles.Single(a => a.Id == id);
         }
@@ -39,7 +40,7 @@ namespace Common.Tests
             var role = noter.Note(author.Identifier, movie.Id, null, 8, "ripley");
             Assert.Equal(8, role.Degree);
             Assert.Equal((8.0, author.Identifier), (MovieNote(role.Id.Value).Note, MovieNote(role.Id.Value).Noter));
-            Assert.Same(role, Role(author, role.Id.Value));
+            Assert.Same(role, Copy(author, role.Id.Value));
             Assert.Equal(movie.Id, Assert.Single(author.Activities).MovieId);
 
             var again = noter.Note(author.Identifier, movie.Id, null, 5, "ripley");
@@ -53,72 +54,7 @@ namespace Common.Tests
             var id = Noted();
             noter.AddDescriptionToNote(author.Identifier, movie.Id, id, "fierce");
             Assert.Equal("fierce", MovieNote(id).Comment);
-            Assert.Equal("fierce", Role(author, id).Comment);
-        }
-
-        [Fact]
-        public void LikeNoteAddsThenRemovesTheLikeAndItsActivity()
-        {
-            var id = Noted();
-            noter.LikeNote(movie.Id, id, visitor.Identifier, true);
-            Assert.Equal(new[] { visitor.Identifier }, MovieNote(id).Likes);
-            Assert.Equal(new[] { visitor.Identifier }, Role(visitor, id).Likes);
-            Assert.Equal(id, Assert.Single(visitor.Activities).NoteId);
-
-            noter.LikeNote(movie.Id, id, visitor.Identifier, false);
-            Assert.Empty(MovieNote(id).Likes);
-            Assert.Empty(Role(visitor, id).Likes);
-            Assert.Empty(visitor.Activities);
-        }
-
-        [Fact]
-        public void AddCommentToNotePutsItOnTheNoteAndTheCommentatorsCopy()
-        {
-            var id = Noted();
-            var comment = noter.AddCommentToNote(movie.Id, id, visitor.Identifier, "great");
-            Assert.Same(comment, Assert.Single(MovieNote(id).Comments));
-            Assert.Same(comment, Assert.Single(Role(visitor, id).Comments));
-            Assert.Equal(comment.Id, Assert.Single(visitor.Activities).CommentId);
-        }
-
-        [Fact]
-        public void RemoveCommentFromNoteTakesItFromBothSidesWithItsActivity()
-        {
-            var id = Noted();
-            var comment = noter.AddCommentToNote(movie.Id, id, visitor.Identifier, "great");
-            noter.RemoveCommentFromNote(movie.Id, id, comment.Id);
-            Assert.Empty(MovieNote(id).Comments);
-            Assert.Empty(Role(visitor, id).Comments);
-            Assert.Empty(visitor.Activities);
-        }
-
-        [Fact]
-        public void LikeCommentAddsTheLikerOnce()
-        {
-            var id = Noted();
-            var comment = noter.AddCommentToNote(movie.Id, id, visitor.Identifier, "great");
-            noter.LikeComment(movie.Id, id, comment.Id, author.Identifier, true);
-            noter.LikeComment(movie.Id, id, comment.Id, author.Identifier, true);
-            Assert.Equal(new[] { author.Identifier }, comment.Likes);
-        }
-
-        [Fact]
-        public void AddCommentToCommentPutsTheReplyUnderItsParent()
-        {
-            var id = Noted();
-            var comment = noter.AddCommentToNote(movie.Id, id, visitor.Identifier, "great");
-            var reply = noter.AddCommentToComment(movie.Id, id, comment.Id, author.Identifier, "thanks");
-            Assert.Same(reply, Assert.Single(MovieNote(id).Comments.Single().Comments));
-        }
-
-        [Fact]
-        public void RemoveCommentFromCommentTakesTheReplyAway()
-        {
-            var id = Noted();
-            var comment = noter.AddCommentToNote(movie.Id, id, visitor.Identifier, "great");
-            var reply = noter.AddCommentToComment(movie.Id, id, comment.Id, author.Identifier, "thanks");
-            noter.RemoveCommentFromComment(movie.Id, id, comment.Id, reply.Id);
-            Assert.Empty(MovieNote(id).Comments.Single().Comments);
+            Assert.Equal("fierce", Copy(author, id).Comment);
         }
 
         [Fact]

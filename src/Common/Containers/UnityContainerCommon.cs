@@ -1,8 +1,11 @@
 using System;
 using Common.Factories;
+using Common.Mapper;
+using Common.Mapper.ItemPageF;
 using Common.Notes;
 using Common.Providers.Movies;
 using Common.Providers.Users;
+using Common.Updaters;
 using Common.Updaters.Activities;
 using Common.Updaters.Movies;
 using Common.Updaters.Notes;
@@ -45,6 +48,19 @@ namespace Common.Containers
             container.RegisterType<INoteOnMovieRoleUpdater, ActivityUpdater>();
             container.RegisterType<ILikeOnMovieRoleNoteActivityUpdater, ActivityUpdater>();
             container.RegisterType<ICommentOnMovieRoleNoteUpdater, ActivityUpdater>();
+
+            container.RegisterType<IMovieCategoryNoter, MovieCategoryNoter>();
+            container.RegisterType<IFilmItemLikedFactory, FilmItemLikedFactory>();
+            container.RegisterType<IItemLikedFinder, ItemLikedFinder>(ItemLikedFinderType.UserMovieItem.ToString());
+            container.RegisterType<IUserMovieItemFinder, UserMovieItemFinder>();
+            container.RegisterType<IFilmLikedItemAdder, FilmLikedItemAdder>();
+            container.RegisterType<IFilmCategoryEvaluatedAddProvider, FilmCategoryEvaluatedAddProvider>();
+            container.RegisterType<IEvaluateItemFactory, EvaluateItemFactory>();
+            container.RegisterType<IFilmEvaluatedItemAdder, FilmEvaluatedItemAdder>();
+            container.RegisterType<IFilmCategoryNoteAdderProvider, FilmCategoryNoteAdderProvider>();
+            container.RegisterType<INoteOnMovieCategoryActivityUpdater, ActivityUpdater>();
+            container.RegisterType<ILikeOnCategoryNoteActivityUpdater, ActivityUpdater>();
+            container.RegisterType<ICommentOnCategoryNoteUpdater, ActivityUpdater>();
 
             return container;
         }

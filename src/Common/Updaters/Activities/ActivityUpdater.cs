@@ -5,8 +5,9 @@ using Common.Updaters.Users;
 
 namespace Common.Updaters.Activities
 {
-    public class ActivityUpdater : INoteOnMovieRoleUpdater, ILikeOnMovieRoleNoteActivityUpdater,
-        ICommentOnMovieRoleNoteUpdater
+    public class ActivityUpdater : INoteOnMovieRoleUpdater, INoteOnMovieCategoryActivityUpdater,
+        ILikeOnMovieRoleNoteActivityUpdater, ILikeOnCategoryNoteActivityUpdater,
+        ICommentOnMovieRoleNoteUpdater, ICommentOnCategoryNoteUpdater
     {
         private const string NoteType = "Note";
         private const string LikeType = "Like";
@@ -26,14 +27,29 @@ namespace Common.Updaters.Activities
             Record(new Activity { Type = NoteType, NoterType = ElementNoterType.Actor, MovieId = movieId, NoteId = noteId, UserId = userId });
         }
 
+        void INoteOnMovieCategoryActivityUpdater.Add(string movieId, Guid noteId, string userId)
+        {
+            Record(new Activity { Type = NoteType, NoterType = ElementNoterType.Category, MovieId = movieId, NoteId = noteId, UserId = userId });
+        }
+
         void ILikeOnMovieRoleNoteActivityUpdater.Add(string movieId, Guid noteId, string liker, string userId)
         {
             Record(new Activity { Type = LikeType, NoterType = ElementNoterType.Actor, MovieId = movieId, NoteId = noteId, Liker = liker, UserId = userId });
         }
 
+        void ILikeOnCategoryNoteActivityUpdater.Add(string movieId, Guid noteId, string liker, string userId)
+        {
+            Record(new Activity { Type = LikeType, NoterType = ElementNoterType.Category, MovieId = movieId, NoteId = noteId, Liker = liker, UserId = userId });
+        }
+
         void ICommentOnMovieRoleNoteUpdater.Add(Guid commentId, string movieId, Guid noteId, string commentator, string noter)
         {
             Record(new Activity { Type = CommentType, NoterType = ElementNoterType.Actor, MovieId = movieId, NoteId = noteId, CommentId = commentId, Commentator = commentator, Noter = noter });
+        }
+
+        void ICommentOnCategoryNoteUpdater.Add(Guid commentId, string movieId, Guid noteId, string commentator, string noter)
+        {
+            Record(new Activity { Type = CommentType, NoterType = ElementNoterType.Category, MovieId = movieId, NoteId = noteId, CommentId = commentId, Commentator = commentator, Noter = noter });
         }
 
         public void Remove(Guid noteId, string liker, ElementNoterType noterType)
