@@ -6,6 +6,7 @@ using Common.Core.Users.Critics;
 using Common.Notes;
 using Common.SharedObject;
 using Common.SharedObject.Cinemas;
+using Common.SharedObject.Conversations;
 using Common.SharedObject.PersonBases;
 using Common.Updaters.Movies;
 using Common.Updaters.Users;
@@ -96,7 +97,10 @@ namespace Common.Tests
             var id = Noted();
             var comment = Noter.AddCommentToNote(movie.Id, id, visitor.Identifier, "great");
             var reply = Noter.AddCommentToComment(movie.Id, id, comment.Id, author.Identifier, "thanks");
-            Assert.Same(reply, Assert.Single(MovieNote(id).Comments.Single().Comments));
+            var answer = Noter.AddCommentToComment(movie.Id, id, comment.Id, visitor.Identifier, "welcome");
+            Assert.Equal(new[] { reply, answer }, MovieNote(id).Comments.Single().Comments);
+            Assert.Same(reply, Assert.Single(Copy(author, id).Comments.Single(a => a.Id == comment.Id).Comments));
+            Assert.Contains(answer, Copy(visitor, id).Comments.Single().Comments);
         }
 
         [Fact]
@@ -106,7 +110,14 @@ namespace Common.Tests
             var comment = Noter.AddCommentToNote(movie.Id, id, visitor.Identifier, "great");
             var reply = Noter.AddCommentToComment(movie.Id, id, comment.Id, author.Identifier, "thanks");
             Noter.RemoveCommentFromComment(movie.Id, id, comment.Id, reply.Id);
+            Noter.RemoveCommentFromComment(movie.Id, id, comment.Id, reply.Id);
             Assert.Empty(MovieNote(id).Comments.Single().Comments);
+            Assert.Empty(Copy(author, id).Comments.Single(a => a.Id == comment.Id).Comments);
+
+            var departed = new LocalComment { Id = Guid.NewGuid(), Commentator = "departed" };
+            comment.Comments.Add(departed);
+            Noter.RemoveCommentFromComment(movie.Id, id, comment.Id, departed.Id);
+            Assert.Empty(comment.Comments);
         }
     }
 }

@@ -288,7 +288,7 @@ namespace Common.Notes
             var roleLiked = Container.Resolve<IFilmRoleNoteAdderProvider>().GetRoleLiked(movieliked, evaluatedItem1.Id.Value,
                 new ActorBase() { Id = response.Person.Id });
 
-            Container.Resolve<IElementCommentBuilder>().AddComment(roleLiked, newComment);
+            Container.Resolve<IElementCommentBuilder>().AddComment(Container.Resolve<ICommentAdderProvider>().GetComment(roleLiked, evaluatedItem), newComment);
             Container.Resolve<IUserUpdater>().UpdateUser(user);
 
             return newComment;
@@ -317,6 +317,10 @@ namespace Common.Notes
             }
 
             var comment = evaluatedItem.Comments?.FirstOrDefault(a => a.Id == commentId);
+            if (comment == null)
+            {
+                return;
+            }
 
             Container.Resolve<IElementCommentBuilder>().RemoveComment(evaluatedItem, commentId);
 
@@ -333,9 +337,10 @@ namespace Common.Notes
                 {
                     Container.Resolve<IElementCommentBuilder>().RemoveComment(commentI, comment.Id);
                 }
+
+                Container.Resolve<IUserUpdater>().UpdateUser(user);
             }
 
-            Container.Resolve<IUserUpdater>().UpdateUser(user);
             Container.Resolve<IMovieUpdater>(EntityUpdaterType.Normal.ToString()).Update(movie);
         }
 

@@ -402,7 +402,7 @@ namespace Common.Notes
 
               var categoryNoteUserMovie  = Container.Resolve<IFilmCategoryNoteAdderProvider>().GetItem(userMovie, categoryNoteMovie.Id.Value, evaluateItemFilm.Type);
 
-            Container.Resolve<IElementCommentBuilder>().AddComment(categoryNoteUserMovie, commentBuilder);
+            Container.Resolve<IElementCommentBuilder>().AddComment(Container.Resolve<ICommentAdderProvider>().GetComment(categoryNoteUserMovie, commentNoteMovie), commentBuilder);
 
               Container.Resolve<IUserUpdater>().UpdateUser(user);
 
@@ -474,9 +474,9 @@ namespace Common.Notes
                 }
 
 
+                Container.Resolve<IUserUpdater>().UpdateUser(userCommentator);
             }
 
-            Container.Resolve<IUserUpdater>().UpdateUser(userCommentator);
               Container.Resolve<IMovieUpdater>(EntityUpdaterType.Normal.ToString()).Update(movie);
 
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Common.SharedObject;
 using Common.SharedObject.Conversations;
 
@@ -8,7 +9,10 @@ namespace Common.Updaters.Notes
     {
         public void AddComment(ElementBase element, LocalComment comment)
         {
-            element.Comments.Add(comment);
+            if (element.Comments.All(a => a.Id != comment.Id))
+            {
+                element.Comments.Add(comment);
+            }
         }
 
         public void RemoveComment(ElementBase element, Guid commentId)
