@@ -79,9 +79,9 @@ namespace Common.Notes
             evaluatedItem.Comment = description;
             Container.Resolve<IMovieUpdater>(EntityUpdaterType.Normal.ToString()).Update(movie);
 
-            var movieliked = Container.Resolve<IMovieLikedAdderProvider>(GetUserParameter(user)).GetMovie(movie);
+            var movieLiked = Container.Resolve<IMovieLikedAdderProvider>(GetUserParameter(user)).GetMovie(movie);
             var response = Container.Resolve<IEvaluatedItemFinder>().GetResponse(movie.Actors, elementId);
-            var roleLiked = Container.Resolve<IFilmRoleNoteAdderProvider>().GetRoleLiked(movieliked, evaluatedItem.Id.Value, new ActorBase() { Id = response.Person.Id });
+            var roleLiked = Container.Resolve<IFilmRoleNoteAdderProvider>().GetRoleLiked(movieLiked, evaluatedItem.Id.Value, new ActorBase() { Id = response.Person.Id });
             roleLiked.Comment = description;
             Container.Resolve<IUserUpdater>().UpdateUser(user);
         }
@@ -111,9 +111,9 @@ namespace Common.Notes
             Container.Resolve<IMovieUpdater>(EntityUpdaterType.Normal.ToString()).Update(movie);
 
 
-            var movieliked = Container.Resolve<IMovieLikedAdderProvider>(GetUserParameter(user)).GetMovie(movie);
+            var movieLiked = Container.Resolve<IMovieLikedAdderProvider>(GetUserParameter(user)).GetMovie(movie);
             var response = Container.Resolve<IEvaluatedItemFinder>().GetResponse(movie.Actors, elementId);
-            var roleLiked = Container.Resolve<IFilmRoleNoteAdderProvider>().GetRoleLiked(movieliked, evaluatedItem.Id.Value, new ActorBase() { Id = response.Person.Id });
+            var roleLiked = Container.Resolve<IFilmRoleNoteAdderProvider>().GetRoleLiked(movieLiked, evaluatedItem.Id.Value, new ActorBase() { Id = response.Person.Id });
 
             elementLikeBuilder.BuildLike(roleLiked, liker, toLike);
             Container.Resolve<IUserUpdater>().UpdateUser(user);
@@ -132,7 +132,7 @@ namespace Common.Notes
 
         public override LocalComment AddCommentToNote(string entityId, Guid elementId, string commentator, string comment)
         {
-            var commentBulder = Container.Resolve<IElementCommentBuilder>();
+            var commentBuilder = Container.Resolve<IElementCommentBuilder>();
             var user = Container.Resolve<IUserProvider>().GetUserByIdentifier(commentator);
             if (user == null)
             {
@@ -152,13 +152,13 @@ namespace Common.Notes
             }
 
             var newComment = Container.Resolve<ICommentFactory>().CreateComment(commentator, comment);
-            commentBulder.AddComment(evaluatedItem, newComment);
+            commentBuilder.AddComment(evaluatedItem, newComment);
             Container.Resolve<IMovieUpdater>(EntityUpdaterType.Normal.ToString()).Update(movie);
 
-            var movieliked = Container.Resolve<IMovieLikedAdderProvider>(GetUserParameter(user)).GetMovie(movie);
+            var movieLiked = Container.Resolve<IMovieLikedAdderProvider>(GetUserParameter(user)).GetMovie(movie);
             var response = Container.Resolve<IEvaluatedItemFinder>().GetResponse(movie.Actors, elementId);
-            var roleLiked = Container.Resolve<IFilmRoleNoteAdderProvider>().GetRoleLiked(movieliked, evaluatedItem.Id.Value, new ActorBase() { Id = response.Person.Id });
-            commentBulder.AddComment(roleLiked, newComment);
+            var roleLiked = Container.Resolve<IFilmRoleNoteAdderProvider>().GetRoleLiked(movieLiked, evaluatedItem.Id.Value, new ActorBase() { Id = response.Person.Id });
+            commentBuilder.AddComment(roleLiked, newComment);
             Container.Resolve<IUserUpdater>().UpdateUser(user);
 
             UnityContainerCommon.GetContainer().Resolve<ICommentOnMovieRoleNoteUpdater>(GetUserParameter(user)).Add(newComment.Id, movie.Id,
@@ -187,8 +187,8 @@ namespace Common.Notes
                 return;
             }
 
-            var commentBulder = Container.Resolve<IElementCommentBuilder>();
-            commentBulder.RemoveComment(evaluatedItem, comment.Id);
+            var commentBuilder = Container.Resolve<IElementCommentBuilder>();
+            commentBuilder.RemoveComment(evaluatedItem, comment.Id);
             Container.Resolve<IMovieUpdater>(EntityUpdaterType.Normal.ToString()).Update(movie);
 
             var user = Container.Resolve<IUserProvider>().GetUserByIdentifier(comment.Commentator);
@@ -199,7 +199,7 @@ namespace Common.Notes
                 var roleLiked = movieLiked.Roles?.FirstOrDefault(a => a.Actor?.Id == response.Person.Id);
                 if (roleLiked != null)
                 {
-                    commentBulder.RemoveComment(roleLiked, comment.Id);
+                    commentBuilder.RemoveComment(roleLiked, comment.Id);
                 }
                 Container.Resolve<IUserUpdater>().UpdateUser(user);
             }
@@ -240,9 +240,9 @@ namespace Common.Notes
             elementLikeBuilder.BuildLike(evaluatedItem, liker, tolike);
             Container.Resolve<IMovieUpdater>(EntityUpdaterType.Normal.ToString()).Update(movie);
 
-            var movieliked = Container.Resolve<IMovieLikedAdderProvider>(GetUserParameter(user)).GetMovie(movie);
+            var movieLiked = Container.Resolve<IMovieLikedAdderProvider>(GetUserParameter(user)).GetMovie(movie);
             var response = Container.Resolve<IEvaluatedItemFinder>().GetResponse(movie.Actors, elementId);
-            var roleLiked = Container.Resolve<IFilmRoleNoteAdderProvider>().GetRoleLiked(movieliked, evaluatedItem1.Id.Value,
+            var roleLiked = Container.Resolve<IFilmRoleNoteAdderProvider>().GetRoleLiked(movieLiked, evaluatedItem1.Id.Value,
                 new ActorBase() { Id = response.Person.Id });
             var comment = Container.Resolve<ICommentAdderProvider>().GetComment(roleLiked, evaluatedItem);
 
@@ -272,7 +272,7 @@ namespace Common.Notes
             }
 
             var newComment = Container.Resolve<ICommentFactory>().CreateComment(commentator, comment);
-            var commentBulder = Container.Resolve<IElementCommentBuilder>();
+            var commentBuilder = Container.Resolve<IElementCommentBuilder>();
             var evaluatedItem = Container.Resolve<ICommentRecursiveFinder>().Find(evaluatedItem1, commentId);
             if (evaluatedItem == null)
             {
@@ -280,12 +280,12 @@ namespace Common.Notes
                     commentId.ToString());
             }
 
-            commentBulder.AddComment(evaluatedItem, newComment);
+            commentBuilder.AddComment(evaluatedItem, newComment);
             Container.Resolve<IMovieUpdater>(EntityUpdaterType.Normal.ToString()).Update(movie);
 
-            var movieliked = Container.Resolve<IMovieLikedAdderProvider>(GetUserParameter(user)).GetMovie(movie);
+            var movieLiked = Container.Resolve<IMovieLikedAdderProvider>(GetUserParameter(user)).GetMovie(movie);
             var response = Container.Resolve<IEvaluatedItemFinder>().GetResponse(movie.Actors, elementId);
-            var roleLiked = Container.Resolve<IFilmRoleNoteAdderProvider>().GetRoleLiked(movieliked, evaluatedItem1.Id.Value,
+            var roleLiked = Container.Resolve<IFilmRoleNoteAdderProvider>().GetRoleLiked(movieLiked, evaluatedItem1.Id.Value,
                 new ActorBase() { Id = response.Person.Id });
 
             Container.Resolve<IElementCommentBuilder>().AddComment(Container.Resolve<ICommentAdderProvider>().GetComment(roleLiked, evaluatedItem), newComment);
