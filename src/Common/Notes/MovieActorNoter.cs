@@ -222,14 +222,14 @@ namespace Common.Notes
                 throw new UserNotExistException(liker);
             }
 
-            var evaluatedItem1 = Container.Resolve<IEvaluatedItemFinder>().FindRoleNote(movie.Actors, elementId);
-            if (evaluatedItem1 == null)
+            var evaluatedItem = Container.Resolve<IEvaluatedItemFinder>().FindRoleNote(movie.Actors, elementId);
+            if (evaluatedItem == null)
             {
                 throw new MovieRoleNoteNotExistException(elementId.ToString(), entityId);
             }
 
-            var evaluatedItem = Container.Resolve<ICommentRecursiveFinder>().Find(evaluatedItem1, commentId);
-            if (evaluatedItem == null)
+            var commentNoteMovie = Container.Resolve<ICommentRecursiveFinder>().Find(evaluatedItem, commentId);
+            if (commentNoteMovie == null)
             {
                 throw new CommentMovieRoleNoteCriticNotExistException(elementId.ToString(),
                     entityId,
@@ -237,14 +237,14 @@ namespace Common.Notes
             }
 
             var elementLikeBuilder = Container.Resolve<IElementLikeBuilder>();
-            elementLikeBuilder.BuildLike(evaluatedItem, liker, tolike);
+            elementLikeBuilder.BuildLike(commentNoteMovie, liker, tolike);
             Container.Resolve<IMovieUpdater>(EntityUpdaterType.Normal.ToString()).Update(movie);
 
             var movieLiked = Container.Resolve<IMovieLikedAdderProvider>(GetUserParameter(user)).GetMovie(movie);
             var response = Container.Resolve<IEvaluatedItemFinder>().GetResponse(movie.Actors, elementId);
-            var roleLiked = Container.Resolve<IFilmRoleNoteAdderProvider>().GetRoleLiked(movieLiked, evaluatedItem1.Id.Value,
+            var roleLiked = Container.Resolve<IFilmRoleNoteAdderProvider>().GetRoleLiked(movieLiked, evaluatedItem.Id.Value,
                 new ActorBase() { Id = response.Person.Id });
-            var comment = Container.Resolve<ICommentAdderProvider>().GetComment(roleLiked, evaluatedItem);
+            var comment = Container.Resolve<ICommentAdderProvider>().GetComment(roleLiked, commentNoteMovie);
 
             elementLikeBuilder.BuildLike(comment, liker, tolike);
             Container.Resolve<IUserUpdater>().UpdateUser(user);
@@ -259,8 +259,8 @@ namespace Common.Notes
                 throw new MovieNotExistException(entityId);
             }
 
-            var evaluatedItem1 = Container.Resolve<IEvaluatedItemFinder>().FindRoleNote(movie.Actors, elementId);
-            if (evaluatedItem1 == null)
+            var evaluatedItem = Container.Resolve<IEvaluatedItemFinder>().FindRoleNote(movie.Actors, elementId);
+            if (evaluatedItem == null)
             {
                 throw new MovieRoleNoteNotExistException(elementId.ToString(), entityId);
             }
@@ -273,22 +273,22 @@ namespace Common.Notes
 
             var newComment = Container.Resolve<ICommentFactory>().CreateComment(commentator, comment);
             var commentBuilder = Container.Resolve<IElementCommentBuilder>();
-            var evaluatedItem = Container.Resolve<ICommentRecursiveFinder>().Find(evaluatedItem1, commentId);
-            if (evaluatedItem == null)
+            var commentNoteMovie = Container.Resolve<ICommentRecursiveFinder>().Find(evaluatedItem, commentId);
+            if (commentNoteMovie == null)
             {
                 throw new CommentMovieRoleNoteCriticNotExistException(elementId.ToString(), entityId,
                     commentId.ToString());
             }
 
-            commentBuilder.AddComment(evaluatedItem, newComment);
+            commentBuilder.AddComment(commentNoteMovie, newComment);
             Container.Resolve<IMovieUpdater>(EntityUpdaterType.Normal.ToString()).Update(movie);
 
             var movieLiked = Container.Resolve<IMovieLikedAdderProvider>(GetUserParameter(user)).GetMovie(movie);
             var response = Container.Resolve<IEvaluatedItemFinder>().GetResponse(movie.Actors, elementId);
-            var roleLiked = Container.Resolve<IFilmRoleNoteAdderProvider>().GetRoleLiked(movieLiked, evaluatedItem1.Id.Value,
+            var roleLiked = Container.Resolve<IFilmRoleNoteAdderProvider>().GetRoleLiked(movieLiked, evaluatedItem.Id.Value,
                 new ActorBase() { Id = response.Person.Id });
 
-            Container.Resolve<IElementCommentBuilder>().AddComment(Container.Resolve<ICommentAdderProvider>().GetComment(roleLiked, evaluatedItem), newComment);
+            Container.Resolve<IElementCommentBuilder>().AddComment(Container.Resolve<ICommentAdderProvider>().GetComment(roleLiked, commentNoteMovie), newComment);
             Container.Resolve<IUserUpdater>().UpdateUser(user);
 
             return newComment;
@@ -303,39 +303,39 @@ namespace Common.Notes
                 throw new MovieNotExistException(entityId);
             }
 
-            var evaluatedItem1 = Container.Resolve<IEvaluatedItemFinder>().FindRoleNote(movie.Actors, elementId);
-            if (evaluatedItem1 == null)
+            var evaluatedItem = Container.Resolve<IEvaluatedItemFinder>().FindRoleNote(movie.Actors, elementId);
+            if (evaluatedItem == null)
             {
                 throw new MovieRoleNoteNotExistException(elementId.ToString(), entityId);
             }
 
-            var evaluatedItem = Container.Resolve<ICommentRecursiveFinder>().Find(evaluatedItem1, commentParentId);
-            if (evaluatedItem == null)
+            var commentParentNote = Container.Resolve<ICommentRecursiveFinder>().Find(evaluatedItem, commentParentId);
+            if (commentParentNote == null)
             {
                 throw new CommentMovieRoleNoteCriticNotExistException(elementId.ToString(), entityId,
                     commentParentId.ToString());
             }
 
-            var comment = evaluatedItem.Comments?.FirstOrDefault(a => a.Id == commentId);
+            var comment = commentParentNote.Comments?.FirstOrDefault(a => a.Id == commentId);
             if (comment == null)
             {
                 return;
             }
 
-            Container.Resolve<IElementCommentBuilder>().RemoveComment(evaluatedItem, commentId);
+            Container.Resolve<IElementCommentBuilder>().RemoveComment(commentParentNote, commentId);
 
             var user = Container.Resolve<IUserProvider>().GetUserByIdentifier(comment.Commentator);
-            var userI = user?.Movies.Elements.FirstOrDefault(a => a.Movie?.Id == entityId);
+            var movieLiked = user?.Movies.Elements.FirstOrDefault(a => a.Movie?.Id == entityId);
 
-            if (userI != null)
+            if (movieLiked != null)
             {
                 var response = Container.Resolve<IEvaluatedItemFinder>().GetResponse(movie.Actors, elementId);
-                var roleLiked = userI.Roles?.FirstOrDefault(a => a.Actor?.Id == response.Person.Id);
-                var commentI = roleLiked?.Comments?.FirstOrDefault(a => a.Id == commentParentId);
+                var roleLiked = movieLiked.Roles?.FirstOrDefault(a => a.Actor?.Id == response.Person.Id);
+                var commentParent = roleLiked?.Comments?.FirstOrDefault(a => a.Id == commentParentId);
 
-                if (commentI != null)
+                if (commentParent != null)
                 {
-                    Container.Resolve<IElementCommentBuilder>().RemoveComment(commentI, comment.Id);
+                    Container.Resolve<IElementCommentBuilder>().RemoveComment(commentParent, comment.Id);
                 }
 
                 Container.Resolve<IUserUpdater>().UpdateUser(user);
