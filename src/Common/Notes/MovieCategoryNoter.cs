@@ -376,7 +376,7 @@ namespace Common.Notes
             }
           
 
-            var commentBuilder = Container.Resolve<ICommentFactory>().CreateComment(commentator, comment);
+            var newComment = Container.Resolve<ICommentFactory>().CreateComment(commentator, comment);
 
               var elementCommentBuilder= Container.Resolve<IElementCommentBuilder>();
 
@@ -390,7 +390,7 @@ namespace Common.Notes
 
             }
 
-            elementCommentBuilder.AddComment(commentNoteMovie, commentBuilder);
+            elementCommentBuilder.AddComment(commentNoteMovie, newComment);
 
               Container.Resolve<IMovieUpdater>(EntityUpdaterType.Normal.ToString())
                 .Update(movie);
@@ -402,7 +402,7 @@ namespace Common.Notes
 
               var categoryNoteUserMovie  = Container.Resolve<IFilmCategoryNoteAdderProvider>().GetItem(userMovie, categoryNoteMovie.Id.Value, evaluateItemFilm.Type);
 
-            Container.Resolve<IElementCommentBuilder>().AddComment(Container.Resolve<ICommentAdderProvider>().GetComment(categoryNoteUserMovie, commentNoteMovie), commentBuilder);
+            Container.Resolve<IElementCommentBuilder>().AddComment(Container.Resolve<ICommentAdderProvider>().GetComment(categoryNoteUserMovie, commentNoteMovie), newComment);
 
               Container.Resolve<IUserUpdater>().UpdateUser(user);
 
@@ -411,7 +411,7 @@ namespace Common.Notes
 
 
 
-            return commentBuilder;
+            return newComment;
 
 
         }
