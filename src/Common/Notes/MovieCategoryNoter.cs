@@ -273,12 +273,12 @@ namespace Common.Notes
 
             if (userMovieCommentator != null)
             {
-                var evaluateItem = userMovieCommentator.LocalCritics?.Elements?.FirstOrDefault(a => a.Id == categoryNoteMovie.Id);
+                var categoryNoteUserMovie = userMovieCommentator.LocalCritics?.Elements?.FirstOrDefault(a => a.Id == categoryNoteMovie.Id);
 
-                if (evaluateItem != null)
+                if (categoryNoteUserMovie != null)
                 {
                    
-                        elementCommentBuilder.RemoveComment(evaluateItem, comment.Id);
+                        elementCommentBuilder.RemoveComment(categoryNoteUserMovie, comment.Id);
                     
 
                 }
@@ -458,11 +458,11 @@ namespace Common.Notes
 
             if (userMovieCommentator != null)
             {
-                var evaluateItem = userMovieCommentator.LocalCritics?.Elements?.FirstOrDefault(a => a.Id == categoryNoteMovie.Id);
+                var categoryNoteUserMovie = userMovieCommentator.LocalCritics?.Elements?.FirstOrDefault(a => a.Id == categoryNoteMovie.Id);
 
-                if (evaluateItem != null)
+                if (categoryNoteUserMovie != null)
                 {
-                    var commentParentUserMovieCommentator = evaluateItem.Comments?.FirstOrDefault(a => a.Id == commentParentId);
+                    var commentParentUserMovieCommentator = categoryNoteUserMovie.Comments?.FirstOrDefault(a => a.Id == commentParentId);
 
                     if (commentParentUserMovieCommentator != null)
                     {
